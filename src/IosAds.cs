@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members, so attaching it has no effect.
+/// </summary>
+public class IosAds : MonoBehaviour {
+}
