@@ -44,7 +44,9 @@ public class LevelSelectController : MonoBehaviour {
 	void Update () 
 	{
 		// Pressing the ESC key will send the user back to the menu screen
-		if(Input.GetKeyDown("escape"))
+		// Several buttons hold this script; only the back button's copy answers, so one press
+		// closes the lock warning or leaves the scene, never both.
+		if(Input.GetKeyDown("escape") && this.transform.name == BACK_BUTTON)
 		{
 			// While the lock warning is open, escape closes it instead of leaving the scene.
 			if(isLocked)
