@@ -110,7 +110,8 @@ public class GameController : MonoBehaviour {
 		
 		
 		//If Time is over, go to next Puzzle and reset all modified values
-		if (remainingTime <= 0) {
+		//After the last puzzle no timer is reset, so this must not run again while GameOver waits
+		if (remainingTime <= 0 && currentPuzzle != null) {
 			timerText.text = "Time is over!!!";
 			doCountdown = false;
 			NextPuzzle();

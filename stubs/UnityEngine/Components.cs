@@ -69,7 +69,17 @@ namespace UnityEngine
 
 	public class AudioSource : Component
 	{
-		public AudioClip clip;
+		AudioClip playing;
+
+		/// <summary>
+		/// A new clip stops what the source was playing.
+		/// </summary>
+		public AudioClip clip
+		{
+			get { return playing; }
+			set { playing = value; isPlaying = false; }
+		}
+
 		/// <summary>
 		/// A placeholder clip holds no sound, so only a looping source goes on playing after Play.
 		/// </summary>
