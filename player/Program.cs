@@ -16,7 +16,9 @@ public static class Program
 	}
 
 	/// <summary>
-	/// wait S, click NAME (or PARENT/NAME), drag TEXT, key NAME, focus false|true, show.
+	/// wait S, click NAME (or PARENT/NAME), drag TEXT, key NAME, focus false|true, show. An input
+	/// ends with one more frame, so that what it leaves on screen is what the scripts have drawn
+	/// (a scene it loads has had its Start).
 	/// </summary>
 	public static void Execute(string line)
 	{
@@ -24,10 +26,13 @@ public static class Program
 		string argument = words.Length > 1 ? words[1] : "";
 		switch (words[0]) {
 			case "":
-				break;
+				return;
 			case "wait":
 				Engine.Run(float.Parse(argument, CultureInfo.InvariantCulture));
-				break;
+				return;
+			case "show":
+				Show();
+				return;
 			case "click":
 				Click(argument);
 				break;
@@ -42,15 +47,12 @@ public static class Program
 				bool focus = bool.Parse(argument);
 				Engine.Broadcast("OnApplicationFocus", focus);
 				Engine.Broadcast("OnApplicationPause", !focus);
-				Engine.Step();
-				break;
-			case "show":
-				Show();
 				break;
 			default:
 				Console.WriteLine("unknown command: " + line);
-				break;
+				return;
 		}
+		if (!Engine.quit) Engine.Step();
 	}
 
 	static void Click(string path)
