@@ -288,27 +288,16 @@ namespace UnityEngine
 
 		static void DestroyNow(Object obj)
 		{
-			GameObject go = obj as GameObject;
-			if (go == null) {
-				Component component = (Component)obj;
-				component.gameObject.components.Remove(component);
-				Forget(component);
-				return;
-			}
+			GameObject go = (GameObject)obj;
 			if (go.destroyed) return;
 			if (go.transform.parent == null) roots.Remove(go);
 			else go.transform.parent.children.Remove(go.transform);
 			kept.Remove(go);
 			foreach (Component component in ComponentsOf(go)) {
 				component.gameObject.destroyed = true;
-				Forget(component);
+				unstarted.Remove(component as MonoBehaviour);
+				timers.RemoveAll(timer => timer.owner == component);
 			}
-		}
-
-		static void Forget(Component component)
-		{
-			unstarted.Remove(component as MonoBehaviour);
-			timers.RemoveAll(timer => timer.owner == component);
 		}
 
 		static void Load(string name)

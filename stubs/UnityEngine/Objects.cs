@@ -35,8 +35,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			Scene.kept.Add(go.transform.Root().gameObject);
+			Scene.kept.Add(((GameObject)target).transform.Root().gameObject);
 		}
 	}
 
