@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: objects, components, the transform hierarchy and MonoBehaviour.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -123,8 +122,6 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public string tag { get { return gameObject.tag; } }
-
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
@@ -201,11 +198,6 @@ namespace UnityEngine
 				if (child.name == name) return child;
 			}
 			return null;
-		}
-
-		internal override Component CopyFor(GameObject owner)
-		{
-			throw new InvalidOperationException("a transform is made with its object");
 		}
 	}
 
