@@ -11,6 +11,7 @@ public static class Program
 		Scenes.Register();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "SplashScene");
 		Engine.Step();
+		Engine.Step();
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) Execute(line);
 	}

@@ -59,7 +59,6 @@ public class JobTests : Play
 	public void MainMenuButtonsSwitchSettingsOpenThePageAndLockTheRandomGame()
 	{
 		Load("MainMenuScene");
-		Run("wait 0.1");
 		Assert.Equal("", Text("MainMenuScore"));
 		Assert.Equal(0.9f, Find("BG").transform.localScale.x);
 		Assert.Equal(1.8f, Find("BG").transform.position.y);

@@ -24,6 +24,9 @@ public abstract class Play : IDisposable
 		foreach (GameObject go in Engine.Objects()) {
 			if (go.transform.parent == null) UnityEngine.Object.Destroy(go);
 		}
+		// An empty scene also clears what the last frame of the previous test makes.
+		Engine.RegisterScene("", () => { });
+		Application.LoadLevel("");
 		Engine.Step();
 		PlayerPrefs.DeleteAll();
 		typeof(MusicSingleton).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
@@ -45,13 +48,13 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// Loads the scene, as the player does at start, and returns what its loading printed.
+	/// Starts the player on the scene with no input, and returns what its loading printed.
 	/// </summary>
 	protected string Load(string scene)
 	{
 		int start = output.ToString().Length;
-		Application.LoadLevel(scene);
-		Engine.Step();
+		Console.SetIn(TextReader.Null);
+		Program.Main(new[] { scene });
 		return output.ToString().Substring(start);
 	}
 
