@@ -10,6 +10,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Application.LoadLevel(args.Length > 0 ? args[0] : "SplashScene");
+		// The load's frame, and one more, as after any input: a first show sees what Start drew.
 		Engine.Step();
 		Engine.Step();
 		string line;
