@@ -166,9 +166,11 @@ public class GameController : MonoBehaviour {
 		DecreaseTimeRemaining();
 		
 		// The start position and color are saved so MovePenaltyText can put the text back when its
-		// float ends.
-		startPenaltyPosition = penalizeTextObj.transform.position;
-		startPenaltyColor = penalizeTextObj.renderer.material.color;
+		// float ends. While the text still floats, the ones saved before it moved are kept.
+		if (!penalize) {
+			startPenaltyPosition = penalizeTextObj.transform.position;
+			startPenaltyColor = penalizeTextObj.renderer.material.color;
+		}
 		endPenaltyPosition = startPenaltyPosition;
 		endPenaltyPosition.y = endPenaltyPosition.y + 0.5f;
 		penalize = true;

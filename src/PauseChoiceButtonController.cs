@@ -28,10 +28,11 @@ public class PauseChoiceButtonController : MonoBehaviour {
 	{
 		if(Input.GetKeyDown("escape"))
 		{
-			// Escape on Exit opens its prefab, and escape on YesExit leaves the game, so each
-			// pause step is backed out of the same way as a press.
+			// Escape on Exit closes the pause window and opens its prefab, and escape on YesExit
+			// leaves the game, so each pause step is backed out of the same way as a press.
 			if(this.transform.name == BUTTON_EXIT)
 			{
+				Destroy(GameObject.Find(PAUSE_SCREEN));
 				Instantiate(PrefabToOpen);
 			}
 			if(this.transform.name == CONFIRM_EXIT_YES)

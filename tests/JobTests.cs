@@ -251,7 +251,10 @@ public class JobTests : Play
 
 		Run("key escape");
 		Assert.NotNull(Find("PausedScreen(Clone)"));
-		Run("click Restart");
+		Run("key escape");
+		Assert.Null(Find("PausedScreen(Clone)"));
+		Assert.NotNull(Find("ConfirmExit(Clone)"));
+		Run("click NoExit", "click Restart");
 		Assert.Null(Find("PausedScreen(Clone)"));
 		Run("click NoRestart", "click Exit", "click NoExit", "click Exit");
 		Assert.NotNull(Find("ConfirmExit(Clone)"));
