@@ -89,10 +89,10 @@ public class GameController : MonoBehaviour {
 		
 		//Read first puzzle
 		currentPuzzle = game.getNextPuzzle(-1);
-		//Launch the new present
-		float missile = pieceLauncherController.LaunchPuzzle(currentPuzzle);
+		//Launch the first puzzle
+		float launchTime = pieceLauncherController.LaunchPuzzle(currentPuzzle);
 		// The countdown starts only after the launch time that LaunchPuzzle returns.
-		Invoke("StartCountingDown", missile);
+		Invoke("StartCountingDown", launchTime);
 
 		//Update Score and Puzzle UI
 		scoreText.text = "" + game.getTotalScore();
@@ -127,13 +127,13 @@ public class GameController : MonoBehaviour {
 	void SetObjPosition() {
 		// Half the visible width in world units. For example, size 5 and aspect 1.5 give 7.5.
 		// Timer and score sit 0.2 inside the right and left edges.
-		float FARaspect = Camera.main.orthographicSize * Camera.main.aspect;
+		float halfWidth = Camera.main.orthographicSize * Camera.main.aspect;
 
 	    Vector3 position = currentPuzzleObj.transform.position;
-	    position.x = FARaspect - (timerObj.renderer.bounds.size.x / 2) - 0.2f;
+	    position.x = halfWidth - (timerObj.renderer.bounds.size.x / 2) - 0.2f;
 	    timerObj.transform.position = position;
 
-	    position.x = -FARaspect + (scoreObj.renderer.bounds.size.x / 2) + 0.2f;
+	    position.x = -halfWidth + (scoreObj.renderer.bounds.size.x / 2) + 0.2f;
 		scoreObj.transform.position = position;
 	}
 
@@ -241,8 +241,8 @@ public class GameController : MonoBehaviour {
 			ResetTimer();
 			
 			//Launch the new puzzle
-			float missile = pieceLauncherController.LaunchPuzzle(currentPuzzle);
-			Invoke("StartCountingDown", missile);
+			float launchTime = pieceLauncherController.LaunchPuzzle(currentPuzzle);
+			Invoke("StartCountingDown", launchTime);
 		}
 		else {
 			// A null puzzle means the round is over. The short delay gives time before the results
