@@ -96,21 +96,21 @@ public class GamePieceController : MonoBehaviour
 		GameObject[] DropZoneObject = GameObject.FindGameObjectsWithTag("DropZoneTag"); // sets the drop zone
 	 	if(this.renderer.bounds.Intersects(DropZoneObject[0].renderer.bounds)) // if this object is inside the drop zone
 		{ 
-			GameObject GC = GameObject.Find("GameController"); // get the game controller
-			Transform Tex = this.transform.Find("New Text"); 
-			TextMesh tmesh = Tex.GetComponent<TextMesh>();
+			GameObject controllerObject = GameObject.Find("GameController"); // get the game controller
+			Transform textTransform = this.transform.Find("New Text"); 
+			TextMesh tmesh = textTransform.GetComponent<TextMesh>();
 			// gets the current game (may be tutorial game)
-			GameController DLC = GC.GetComponent<GameController>();
+			GameController gameController = controllerObject.GetComponent<GameController>();
 			// The tutorial scene is told apart by the lack of a GameController component on the
 			// same "GameController" object.
-			if(DLC != null) // if there is a GameController
+			if(gameController != null) // if there is a GameController
 			{
-				if(DLC.ValidateCorrectPiece(tmesh.text)) // if it was the correct piece
+				if(gameController.ValidateCorrectPiece(tmesh.text)) // if it was the correct piece
 				{
 					// The correct piece is pulled into the drop zone's centre rather than left
 					// where it was released.
 					gotoPos(DropZoneObject[0].transform.position); // this piece can go into the drop zone
-					DLC.NextPuzzle(); // we can move onto the next puzzle
+					gameController.NextPuzzle(); // we can move onto the next puzzle
 				}
 				else
 				{
@@ -119,11 +119,11 @@ public class GamePieceController : MonoBehaviour
 			}
 			else // if its a tutorial game
 			{
-				TutorialController TC = GC.GetComponent<TutorialController>(); // get the tutorial controller
-				if(TC.ValidateCorrectPiece(tmesh.text)) // if it was the correct piece
+				TutorialController tutorialController = controllerObject.GetComponent<TutorialController>(); // get the tutorial controller
+				if(tutorialController.ValidateCorrectPiece(tmesh.text)) // if it was the correct piece
 				{
 					gotoPos(DropZoneObject[0].transform.position); // allow this piece to move into the drop zone
-					TC.EndTutorial(); // end the tutorial
+					tutorialController.EndTutorial(); // end the tutorial
 				}
 				else
 				{
