@@ -12,10 +12,10 @@ public class GameOverController : MonoBehaviour {
 	bool displayAdvertisement;
 	bool animationEnded;
 
-	AudioSource audioSourceCorrect;
+	AudioSource audioSourceStar;
 
 	void Start () {
-		audioSourceCorrect = GameObject.Find(STAR_SOUND).audio;
+		audioSourceStar = GameObject.Find(STAR_SOUND).audio;
 	
 		displayAdvertisement = true;
 		animationEnded = false;
@@ -96,7 +96,7 @@ public class GameOverController : MonoBehaviour {
 	}
 	
 	void PlayStarSound(){
-		audioSourceCorrect.Play();
+		audioSourceStar.Play();
 	}
 	
 	IEnumerator DisplayStar(float waitTime, GameObject star)

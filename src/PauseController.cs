@@ -44,12 +44,12 @@ public class PauseController : MonoBehaviour
 		pauseButtonSpriteRenderer = pauseButtonObj.GetComponent<SpriteRenderer>();
 		
 		// przesunięcie przycisku pauzy na pozycję prawą górną
-		float width = Camera.main.orthographicSize * Camera.main.aspect;
-		var positionY = pauseButtonObj.transform.position;
+		float halfWidth = Camera.main.orthographicSize * Camera.main.aspect;
+		var position = pauseButtonObj.transform.position;
 		// The button is centred 0.2 units in from the right edge, e.g. orthographicSize 5 and
-		// aspect 1.6 give width 8, so a 1-unit-wide button sits at x = 8 - 0.5 - 0.2 = 7.3.
-		positionY.x = width - pauseButtonObj.renderer.bounds.size.x/2 - 0.2f;
-		pauseButtonObj.transform.position = positionY;
+		// aspect 1.6 give halfWidth 8, so a 1-unit-wide button sits at x = 8 - 0.5 - 0.2 = 7.3.
+		position.x = halfWidth - pauseButtonObj.renderer.bounds.size.x/2 - 0.2f;
+		pauseButtonObj.transform.position = position;
 	}
 
 	/**
