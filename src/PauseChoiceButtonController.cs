@@ -61,7 +61,7 @@ public class PauseChoiceButtonController : MonoBehaviour {
 		SpriteRenderer s = transform.GetComponent<SpriteRenderer>();
 		s.sprite = greenButtonSprite;
 		string buttonName = this.transform.name;
-		ManageStuff(buttonName);
+		HandleButton(buttonName);
 	}
 	
 	// Used when a player first presses on this button.
@@ -75,7 +75,7 @@ public class PauseChoiceButtonController : MonoBehaviour {
 	
 	// "Bool" like method that takes one of many strings as parameter
 	// (each pause options buttons) and acts accordingly
-	private void ManageStuff(string name)
+	private void HandleButton(string name)
 	{
 		if(name == BUTTON_EXIT || name == BUTTON_RESTART)
 		{

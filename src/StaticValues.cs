@@ -211,7 +211,7 @@ public class StaticValues : MonoBehaviour {
 		case PuzzleContainer.Puzzle.LEVELS.LEVEL_1:
 			// Checked before the even-value test, so one call advances progress by at most one
 			// step.
-			if (currentProgress == 1 && Has3Stars(level)) {
+			if (currentProgress == 1 && HasOneStarInEachOperation(level)) {
 				isMilestone = true;
 			}
 			if (currentProgress == 2 && operation == PuzzleContainer.Puzzle.OPERATION.RANDOM) {
@@ -220,7 +220,7 @@ public class StaticValues : MonoBehaviour {
 			break;
 
 		case PuzzleContainer.Puzzle.LEVELS.LEVEL_2:
-			if (currentProgress == 3 && Has3Stars(level)) {
+			if (currentProgress == 3 && HasOneStarInEachOperation(level)) {
 				isMilestone = true;
 			}
 			if (currentProgress == 4 && operation == PuzzleContainer.Puzzle.OPERATION.RANDOM) {
@@ -228,7 +228,7 @@ public class StaticValues : MonoBehaviour {
 			}
 			break;
 		case PuzzleContainer.Puzzle.LEVELS.LEVEL_3:
-			if (currentProgress == 5 && Has3Stars(level)){
+			if (currentProgress == 5 && HasOneStarInEachOperation(level)){
 				isMilestone = true;
 			}
 			if (currentProgress == 6 && operation == PuzzleContainer.Puzzle.OPERATION.RANDOM) {
@@ -236,7 +236,7 @@ public class StaticValues : MonoBehaviour {
 			}
 			break;
 		case PuzzleContainer.Puzzle.LEVELS.LEVEL_4:
-			if (currentProgress == 7 && Has3Stars(level)) {
+			if (currentProgress == 7 && HasOneStarInEachOperation(level)) {
 				isMilestone = true;
 			}
 			if (currentProgress == 8 && operation == PuzzleContainer.Puzzle.OPERATION.RANDOM) {
@@ -254,7 +254,7 @@ public class StaticValues : MonoBehaviour {
 	}
 
 	// This checks if the user has at least one star in each of the four operations
-	private static bool Has3Stars(PuzzleContainer.Puzzle.LEVELS level){
+	private static bool HasOneStarInEachOperation(PuzzleContainer.Puzzle.LEVELS level){
 		// Short-circuits on the first operation below one star; RANDOM is not checked here.
 		if (StarsEarned (GetScore(level, PuzzleContainer.Puzzle.OPERATION.SUM), level, PuzzleContainer.Puzzle.OPERATION.SUM) < 1) {
 			return false;
